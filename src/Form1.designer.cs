@@ -356,7 +356,10 @@ namespace TrainingInv2013
                 }
             }
             SaveComboBox(LessonsComboBox, this.AppPath + "\\Support\\Control\\LessonsAC.txt");
-            LessonsComboBox.SelectedIndex = 0;
+            if (LessonsComboBox.Items.Count != 0)
+            {
+                LessonsComboBox.SelectedIndex = 0;
+            }
         }
         private void LoadTrialComboBoxes()
         {
@@ -389,7 +392,7 @@ namespace TrainingInv2013
             {
                 MasterComboBox.SelectedIndex = TheMasterIndex;
             }
-            else
+            else if (MasterComboBox.Items.Count != 0)
             {
                 MasterComboBox.SelectedIndex = 0;
             }
@@ -397,7 +400,10 @@ namespace TrainingInv2013
             {
                 LoadComboBox(MasterHistoryComboBox, AppPath + "\\Support\\Control\\MasterTrialHistAC.txt");
             }
-            MasterHistoryComboBox.SelectedIndex = 0;
+            if (MasterHistoryComboBox.Items.Count != 0)
+            {
+                MasterHistoryComboBox.SelectedIndex = 0;
+            }
 
             if (System.IO.File.Exists(CommonAppPath + "\\Support\\Data\\" + CourseAbbriviation + "TS01.ENCRYPTED"))
             {

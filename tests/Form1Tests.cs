@@ -42,14 +42,16 @@ public class Form1Tests : IDisposable
     private void Call(string method, params object[] args) =>
         typeof(Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args);
 
-    [Theory, InlineData(true), InlineData(false)]
-    public void TrialStartListsLessonsAndWritesSettings(bool withTrialList)
+    [Theory, InlineData(null), InlineData("Data/Trial.ENCRYPTED"), InlineData("Control/MasterTrialAC.txt"), InlineData("Control/MasterTrialHistAC.txt")]
+    public void TrialStartListsLessonsAndWritesSettings(string missing)
     {
-        if (!withTrialList) File.Delete(FilePath("Data/Trial.ENCRYPTED"));
+        if (missing != null) File.Delete(FilePath(missing));
+        Write("Data/ACSM01.ENCRYPTED", "S1");
         Form.Show();
+        Assert.Equal(new[] { "S1" }, Items(Form.SuperMasterComboBox));
         Assert.Equal(new[] { "L1", "L2" }, Items(Form.LessonsComboBox));
         Assert.Equal(new[] { "50", "1", "0", "0" }, Read("Control/Settings.txt"));
-        Assert.Equal(withTrialList, Form.ControlPanel.Enabled);
+        Assert.Equal(missing != "Data/Trial.ENCRYPTED", Form.ControlPanel.Enabled);
         Assert.True(Form.RegistrationPanel.Visible);
     }
 
@@ -61,15 +63,16 @@ public class Form1Tests : IDisposable
         Assert.Equal(new[] { "A", "B" }, Items(Form.EncComboBox));
     }
 
-    [Fact]
-    public void RegisteredListsLeaveOutWatchedLessonsAndFallBackToFirstMaster()
+    [Theory, InlineData("L2", "L1,L3"), InlineData("L3,L1,L2", "")]
+    public void RegisteredListsLeaveOutWatchedLessonsAndFallBackToFirstMaster(string watched, string left)
     {
         Write("Data/ACMM01.ENCRYPTED", "L1", "L2", "L3");
-        Write("Control/HISTORYAC.txt", "L2");
+        Write("Control/HISTORYAC.txt", watched.Split(','));
         Form.TheMasterIndex = 3;
         Call("LoadLessonComboBoxes");
-        Assert.Equal(new[] { "L1", "L3" }, Items(Form.LessonsComboBox));
-        Assert.Equal(new[] { "L1", "L3" }, Read("Control/LessonsAC.txt"));
+        string[] Left = left.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+        Assert.Equal(Left, Items(Form.LessonsComboBox));
+        Assert.Equal(Left, Read("Control/LessonsAC.txt"));
         Assert.Equal(0, Form.MasterComboBox.SelectedIndex);
     }
 
