@@ -151,7 +151,7 @@ namespace TrainingInv2013
         private void WatchedButton_Click(object sender, EventArgs e)
         {
             string TheLesson = LessonsComboBox.Text;
-            HistoryComboBox.Items.Add((object)TheLesson);
+            HistoryComboBox.Items.Add(TheLesson);
             SaveComboBox(HistoryComboBox, this.AppPath + "\\Support\\Control\\" + (this.Registered ? "HISTORYAC.txt" : "TrialHistAC.txt"));
             LLHTMLHistUpdate(TheLesson);
         }

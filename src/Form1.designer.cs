@@ -28,7 +28,7 @@ namespace TrainingInv2013
                 TheIndex = insert2.IndexOf("</a>");
                 TempString2 = insert2.Insert(TheIndex, "</b>");
                 LLHTMLComboBox1.Items.RemoveAt(Index);
-                LLHTMLComboBox1.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox1.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox1, this.AppPath + "\\Support\\Control\\HTML\\LLAC1.html");
             }
             if (LLHTMLComboBox2.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -42,7 +42,7 @@ namespace TrainingInv2013
                 TheIndex = insert3.IndexOf("</a>");
                 TempString2 = insert3.Insert(TheIndex, "</b>");
                 LLHTMLComboBox2.Items.RemoveAt(Index);
-                LLHTMLComboBox2.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox2.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox2, this.AppPath + "\\Support\\Control\\HTML\\LLAC2.html");
             }
             if (LLHTMLComboBox3.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -56,7 +56,7 @@ namespace TrainingInv2013
                 TheIndex = insert4.IndexOf("</a>");
                 TempString2 = insert4.Insert(TheIndex, "</b>");
                 LLHTMLComboBox3.Items.RemoveAt(Index);
-                LLHTMLComboBox3.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox3.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox3, this.AppPath + "\\Support\\Control\\HTML\\LLAC3.html");
             }
             if (LLHTMLComboBox4.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -70,7 +70,7 @@ namespace TrainingInv2013
                 TheIndex = insert5.IndexOf("</a>");
                 TempString2 = insert5.Insert(TheIndex, "</b>");
                 LLHTMLComboBox4.Items.RemoveAt(Index);
-                LLHTMLComboBox4.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox4.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox4, this.AppPath + "\\Support\\Control\\HTML\\LLAC4.html");
             }
             if (LLHTMLComboBox5.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -84,7 +84,7 @@ namespace TrainingInv2013
                 TheIndex = insert6.IndexOf("</a>");
                 TempString2 = insert6.Insert(TheIndex, "</b>");
                 LLHTMLComboBox5.Items.RemoveAt(Index);
-                LLHTMLComboBox5.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox5.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox5, this.AppPath + "\\Support\\Control\\HTML\\LLAC5.html");
             }
             if (LLHTMLComboBox6.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -98,7 +98,7 @@ namespace TrainingInv2013
                 TheIndex = insert7.IndexOf("</a>");
                 TempString2 = insert7.Insert(TheIndex, "</b>");
                 LLHTMLComboBox6.Items.RemoveAt(Index);
-                LLHTMLComboBox6.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox6.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox6, this.AppPath + "\\Support\\Control\\HTML\\LLAC6.html");
             }
             if (LLHTMLComboBox7.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -112,7 +112,7 @@ namespace TrainingInv2013
                 TheIndex = insert8.IndexOf("</a>");
                 TempString2 = insert8.Insert(TheIndex, "</b>");
                 LLHTMLComboBox7.Items.RemoveAt(Index);
-                LLHTMLComboBox7.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox7.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox7, this.AppPath + "\\Support\\Control\\HTML\\LLAC7.html");
             }
             if (LLHTMLComboBox8.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -126,7 +126,7 @@ namespace TrainingInv2013
                 TheIndex = insert9.IndexOf("</a>");
                 TempString2 = insert9.Insert(TheIndex, "</b>");
                 LLHTMLComboBox8.Items.RemoveAt(Index);
-                LLHTMLComboBox8.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox8.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox8, this.AppPath + "\\Support\\Control\\HTML\\LLAC8.html");
             }
             if (LLHTMLComboBox9.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -140,7 +140,7 @@ namespace TrainingInv2013
                 TheIndex = insert10.IndexOf("</a>");
                 TempString2 = insert10.Insert(TheIndex, "</b>");
                 LLHTMLComboBox9.Items.RemoveAt(Index);
-                LLHTMLComboBox9.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox9.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox9, this.AppPath + "\\Support\\Control\\HTML\\LLAC9.html");
             }
             if (LLHTMLComboBox10.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -154,7 +154,7 @@ namespace TrainingInv2013
                 TheIndex = insert11.IndexOf("</a>");
                 TempString2 = insert11.Insert(TheIndex, "</b>");
                 LLHTMLComboBox10.Items.RemoveAt(Index);
-                LLHTMLComboBox10.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox10.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox10, this.AppPath + "\\Support\\Control\\HTML\\LLAC10.html");
             }
             if (LLHTMLComboBox11.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -168,7 +168,7 @@ namespace TrainingInv2013
                 TheIndex = insert12.IndexOf("</a>");
                 TempString2 = insert12.Insert(TheIndex, "</b>");
                 LLHTMLComboBox11.Items.RemoveAt(Index);
-                LLHTMLComboBox11.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox11.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox11, this.AppPath + "\\Support\\Control\\HTML\\LLAC11.html");
             }
             if (LLHTMLComboBox12.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -182,7 +182,7 @@ namespace TrainingInv2013
                 TheIndex = insert13.IndexOf("</a>");
                 TempString2 = insert13.Insert(TheIndex, "</b>");
                 LLHTMLComboBox12.Items.RemoveAt(Index);
-                LLHTMLComboBox12.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox12.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox12, this.AppPath + "\\Support\\Control\\HTML\\LLAC12.html");
             }
             if (LLHTMLComboBox13.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -196,7 +196,7 @@ namespace TrainingInv2013
                 TheIndex = insert14.IndexOf("</a>");
                 TempString2 = insert14.Insert(TheIndex, "</b>");
                 LLHTMLComboBox13.Items.RemoveAt(Index);
-                LLHTMLComboBox13.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox13.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox13, this.AppPath + "\\Support\\Control\\HTML\\LLAC13.html");
             }
             if (LLHTMLComboBox14.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -210,7 +210,7 @@ namespace TrainingInv2013
                 TheIndex = insert15.IndexOf("</a>");
                 TempString2 = insert15.Insert(TheIndex, "</b>");
                 LLHTMLComboBox14.Items.RemoveAt(Index);
-                LLHTMLComboBox14.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox14.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox14, this.AppPath + "\\Support\\Control\\HTML\\LLAC14.html");
             }
             if (LLHTMLComboBox15.Items.Contains("    <td><a href=\"" + TheLesson + ".htm\">&nbsp;&nbsp;&nbsp;&nbsp;" + TheLesson + "</a>&nbsp;</td>"))
@@ -224,7 +224,7 @@ namespace TrainingInv2013
                 TheIndex = insert16.IndexOf("</a>");
                 TempString2 = insert16.Insert(TheIndex, "</b>");
                 LLHTMLComboBox15.Items.RemoveAt(Index);
-                LLHTMLComboBox15.Items.Insert(Index, (object)TempString2);
+                LLHTMLComboBox15.Items.Insert(Index, TempString2);
                 SaveComboBox(LLHTMLComboBox15, this.AppPath + "\\Support\\Control\\HTML\\LLAC15.html");
             }
         }
@@ -280,7 +280,7 @@ namespace TrainingInv2013
                 temp = InputFile.ReadLine();
                 if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(temp, "", false) != 0)
                 {
-                    TheComboBox.Items.Add((object)temp);
+                    TheComboBox.Items.Add(temp);
                 }
             }
             InputFile.Close();
@@ -288,10 +288,10 @@ namespace TrainingInv2013
         private void ResetSetting()
         {
             SettingsComboBox.Items.Clear();
-            SettingsComboBox.Items.Insert(0, (object)"50");
-            SettingsComboBox.Items.Insert(1, (object)"1");
-            SettingsComboBox.Items.Insert(2, (object)"0");
-            SettingsComboBox.Items.Insert(3, (object)"0");
+            SettingsComboBox.Items.Insert(0, "50");
+            SettingsComboBox.Items.Insert(1, "1");
+            SettingsComboBox.Items.Insert(2, "0");
+            SettingsComboBox.Items.Insert(3, "0");
             SaveComboBox(SettingsComboBox, this.AppPath + "\\Support\\Control\\Settings.txt");
         }
         private void LoadSuperMasterComboBox()
