@@ -343,16 +343,16 @@ namespace TrainingInv2013
             {
                 LoadComboBox(LessonsComboBox, this.CommonAppPath + "\\Support\\Data\\" + this.CourseAbbriviation + "MM01.ENCRYPTED");
             }
-            int Control = HistoryComboBox.Items.Count;
-            int z = 0;
-            while (Control != 0)
+            int HistoryIndex = HistoryComboBox.Items.Count;
+            int LessonIndex = 0;
+            while (HistoryIndex != 0)
             {
-                Control = checked(Control - 1);
-                HistoryComboBox.SelectedIndex = Control;
+                HistoryIndex = checked(HistoryIndex - 1);
+                HistoryComboBox.SelectedIndex = HistoryIndex;
                 if (LessonsComboBox.Items.Contains(HistoryComboBox.Text))
                 {
-                    z = LessonsComboBox.Items.IndexOf(HistoryComboBox.Text);
-                    LessonsComboBox.Items.RemoveAt(z);
+                    LessonIndex = LessonsComboBox.Items.IndexOf(HistoryComboBox.Text);
+                    LessonsComboBox.Items.RemoveAt(LessonIndex);
                 }
             }
             SaveComboBox(LessonsComboBox, this.AppPath + "\\Support\\Control\\LessonsAC.txt");
